@@ -39,7 +39,7 @@ public class welcomeScreenGUIItemsManager : GUIItemsManager
                 _screenManager.LoadScreen("HomeScreenButton");
                 gameManager.instance.PlayerPic = playertextue.GetComponent<UnityEngine.UI.Image>().sprite;
                 gameManager.instance.PlayerProfilePicIndex = PlayerIndex;
-                dataStorageInDeviceManager.instance.DataFromDevice();
+                dataStorageInDeviceManager.instance.DataFromDevice(false);
             }
         }
     }
