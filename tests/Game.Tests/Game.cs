@@ -1,0 +1,30 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the host does, on an empty PlayerPrefs store, and gets to the home screen.
+/// </summary>
+static class Game
+{
+	public static void FirstLaunch()
+	{
+		Player.Start();
+		Player.Wait(4);
+	}
+
+	public static void Home(string name = "Ann")
+	{
+		FirstLaunch();
+		Player.Type(name);
+		Player.Wait(0.2f);
+		Assert.True(Player.Tap("LetsPlayButton"));
+		Player.Wait(0.5f);
+	}
+
+	public static bool Shows(string screen)
+	{
+		return Player.Screens().Contains(screen + "(Clone)");
+	}
+}
