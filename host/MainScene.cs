@@ -67,8 +67,8 @@ public static class MainScene
 		sound.levelStateSound = global::Build.Clips("level", 3);
 		sound.AdvantageSound = global::Build.Clips("advantage", 2);
 		sound.GameOverSound = global::Build.Clips("gameover", 2);
-		sound.ShotSound = global::Build.Clips("shot", 3);
-		sound.ShotSoundVolume = new[] { 1f, 1f, 1f };
+		sound.ShotSound = global::Build.Clips("shot", 4);
+		sound.ShotSoundVolume = new[] { 1f, 1f, 1f, 1f };
 		sound.scoreSound = global::Build.Clips("score", 8);
 		sound.ClockSound = global::Build.Clips("clock", 3);
 		sound.boradbreakingSound = global::Build.Clips("board", 3);
@@ -79,18 +79,29 @@ public static class MainScene
 		popUpManager = global::Build.Prefab("PopUpScreenManger");
 		ScreenManager popUps = popUpManager.AddComponent<ScreenManager>();
 		popUps._groupName = "subscreen2";
-		popUps._GUIItmManagerArr = new GameObject[0];
+		popUps._GUIItmManagerArr = new GameObject[] { MatchScreens.SetWinner(), MatchScreens.LockedPopUp() };
 		GameObject settings = MenuScreens.Settings("SettingPage", false, sound.guiSound);
 		GameObject settingsWithMic = MenuScreens.Settings("SettingPageOptOut", true, sound.guiSound);
+		GameObject staminaCamera = MatchScreens.StaminaCamera();
 		screenManager._GUIItmManagerArr = new GameObject[]
 		{
 			MenuScreens.Home(settings, settingsWithMic, popUpManager),
-			null,
+			MatchScreens.ExhibitionSetup(popUpManager),
 			MenuScreens.Welcome(),
-			null, null, null, null,
+			MatchScreens.Loading(sound.guiSound),
+			MatchScreens.PlayerVsAI(),
+			MatchScreens.GameArea<GameAreaGUIItemManager>("GameAreaScreen", staminaCamera),
+			null,
 			MenuScreens.Profile(),
 			null, null, null, null, null, null, null, null,
+			MatchScreens.Result("ExhibitionWinScreen"),
+			MatchScreens.Result("ExhibitionLostScreen"),
 		};
+		score.scorePrefab = MatchScreens.Flash("ScorePopUp", "Point");
+		score.deucePrefab = MatchScreens.Flash("DeucePopUp", "Deuce");
+		score.AdvantagePrefab = MatchScreens.Advantage();
+		score.breakPointPrefab = MatchScreens.BreakPoint("BreakPoint");
+		score.breakPointPrefabAds = MatchScreens.BreakPoint("BreakPointAds");
 
 		// The player and the coins.
 		game.profilePlayerPic = global::Build.Blanks(4);
@@ -125,6 +136,16 @@ public static class MainScene
 		achievements.achievementDatastreak = new AchievementScript.AchievementDataStreak[0];
 		achievements.achievementDatascore = new AchievementScript.AchievementDataScore[0];
 		achievements.achievementDataexactscore = new AchievementScript.AchievementDataExactScore[0];
+		messages.challengerAlertMsg = new[] { "Your challenger is waiting", "Beat them all", "Who is next?", "Show them your game", "A new rival awaits" };
+		messages.pointSetWinMsg = new[] { "Well played!", "Great shot!", "Keep it up!", "That's the way!", "Nice point!" };
+		messages.pointSetLostMsg = new[] { "Watch the ball", "Move to the ball early", "Swipe smoothly", "Aim inside the lines", "Stay focused" };
+		messages.tournamentGameWinMsg = new[] { "Champion play!", "What a match!", "You won it!", "Superb!", "On to the next!" };
+		messages.tournamentGameLostMsg = new[] { "Better luck next time", "Train and come back", "So close!", "Keep practising", "Try again" };
+		messages.netCollisionMsg = new[] { "Aim higher over the net", "Lift the ball", "Too low!", "Clear the net", "Swipe longer" };
+		messages.hittingOutsideMsg = new[] { "Keep it inside the lines", "Too wide!", "Aim for the court", "Less power", "Out!" };
+		instructions.happyTexture = global::Build.Blank("happy");
+		instructions.angryTexture = global::Build.Blank("angry");
+		instructions.sadTexture = global::Build.Blank("sad");
 		instructions.InstructionScreenManager = popUps;
 		score._instructionManager = instructions;
 		score.scrmanager = screenManager;

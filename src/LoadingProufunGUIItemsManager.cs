@@ -46,7 +46,6 @@ public class LoadingProufunGUIItemsManager : GUIItemsManager
 
         print(_screenManager.userdata);
 
-        // The same mode dispatch runs again in OnEntryAnimationCompleted, so keep the two in step.
         if (_screenManager.userdata == "EvlatecScreen")
         {
             gamemanagerScr.evlatecMode();
@@ -84,25 +83,6 @@ public class LoadingProufunGUIItemsManager : GUIItemsManager
         }
     }
 	
-	public override void OnEntryAnimationCompleted()
-	{
-        if (_screenManager.userdata == "EvlatecScreen")
-        {
-            gamemanagerScr.evlatecMode();
-        }
-        else if (_screenManager.userdata == "HomeScreenButton")
-        {
-			userInput.instance.traildestroy();
-			gamemanagerScr.gameStateFunction(gameManager.State.giveUpState);
-            StartCoroutine(DelayfunctionHomeScreen(0.5f));
-        }
-        else if (_screenManager.userdata == "GameAreaScreen")
-        {
-			gamemanagerScr.exhibitionMode(DiffScreenGUIItemsManager.instance.selectedStadium,DiffScreenGUIItemsManager.instance.selectedDifficulty,DiffScreenGUIItemsManager.instance.selectedMatch);
-        }
-		
-	}
-
     IEnumerator DelayfunctionHomeScreen(float delayTime)
     {
         yield return new WaitForSeconds(delayTime);

@@ -985,6 +985,7 @@ public class trainingBallScript : MonoBehaviour
             SoundManager.instance.BallHitNetEvent(this.transform.position, 1);
 
             collisionflag = true;
+            reflectionflag = true;
             coroutineflag = true;
             // The ball is stopped dead at the net, and its z then decides the point after 0.5 s.
             ballTransform.GetComponent<Transform>().GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 0f);
