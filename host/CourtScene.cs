@@ -12,31 +12,37 @@ public static class CourtScene
 
 	public static GameObject ballPrefab;
 
-	public static void Build(gameManager game, ballGenerator balls, userInput input, scoreManager score, playerControlScript player, AIManager ai, GameObject cameraObj)
+	public static void Create()
 	{
+		gameManager game = MainScene.game;
+		ballGenerator balls = MainScene.balls;
+		userInput input = MainScene.input;
+		scoreManager score = MainScene.score;
+		playerControlScript player = MainScene.player;
+		AIManager ai = MainScene.ai;
 		// The AI's trigger meets nothing but the ball.
 		Physics.IgnoreLayerCollision(AILayer, CourtLayer);
 		Physics.IgnoreLayerCollision(AILayer, NetLayer);
 		Physics.IgnoreLayerCollision(AILayer, AILayer);
 
-		GameObject court = global::Build.Root("Court");
-		GameObject floor = global::Build.Box(court, "Base", new Vector3(0, 0.05f, 8), new Vector3(60, 0.2f, 80));
+		GameObject court = Build.Root("Court");
+		GameObject floor = Build.Box(court, "Base", new Vector3(0, 0.05f, 8), new Vector3(60, 0.2f, 80));
 		floor.layer = CourtLayer;
 		Wall(court, "WallFar", new Vector3(0, 10, 45), new Vector3(80, 20, 1));
 		Wall(court, "WallLeft", new Vector3(-30, 10, 8), new Vector3(1, 20, 80));
 		Wall(court, "WallRight", new Vector3(30, 10, 8), new Vector3(1, 20, 80));
-		GameObject net = global::Build.Box(court, "Net", new Vector3(0, 0.6f, 8), new Vector3(12, 0.9f, 0.3f));
+		GameObject net = Build.Box(court, "Net", new Vector3(0, 0.6f, 8), new Vector3(12, 0.9f, 0.3f));
 		net.tag = "net";
 		net.layer = NetLayer;
-		Animation netAnimation = global::Build.Child(court, "net_animation", 0, 0.6f, 8).AddComponent<Animation>();
+		Animation netAnimation = Build.Child(court, "net_animation", 0, 0.6f, 8).AddComponent<Animation>();
 		foreach (string clip in new[] { "LeftMost", "LeftMiddle", "Middle", "RightMiddle", "RightMost" })
 		{
 			netAnimation.AddClip(new AnimationClip { name = clip }, clip);
 		}
 
-		balls.generationPoint = global::Build.Child(court, "GenerationPoint", 0, 2.5f, -4.5f).transform;
-		balls.generationPointAI = global::Build.Child(court, "GenerationPointAI", 1, 2.5f, 20.5f).transform;
-		balls.cameraMain = cameraObj;
+		balls.generationPoint = Build.Child(court, "GenerationPoint", 0, 2.5f, -4.5f).transform;
+		balls.generationPointAI = Build.Child(court, "GenerationPointAI", 1, 2.5f, 20.5f).transform;
+		balls.cameraMain = MainScene.cameraObj;
 		balls.delayGenerationTime = 1;
 		balls.delayGenerationAI = 1;
 		balls.trainingBall = Ball("trainingBall");
@@ -52,9 +58,9 @@ public static class CourtScene
 		input.referencePointL = -4.25f;
 		input.referencePointR = 4.25f;
 		input.expectedHightPosAI = new[] { 0.8f, 1.2f, 1.6f, 2.0f };
-		GameObject trails = global::Build.Prefab("TrailManager");
+		GameObject trails = Build.Prefab("TrailManager");
 		TrailManager trailManager = trails.AddComponent<TrailManager>();
-		GameObject trail = global::Build.Prefab("SwipeTrail");
+		GameObject trail = Build.Prefab("SwipeTrail");
 		trail.AddComponent<TrailRenderer>();
 		trail.AddComponent<TrailTest>();
 		trailManager.swipeTrailPrefab = trail;
@@ -69,9 +75,9 @@ public static class CourtScene
 		player.shopPowerValue = 1;
 		player.shopSpeedValue = 1;
 		player.playerStaminObj = StaminaBar(court, "PlayerStamina");
-		player.PlayerStaminaEmptyBar = global::Build.Child(court, "PlayerStaminaEmpty");
+		player.PlayerStaminaEmptyBar = Build.Child(court, "PlayerStaminaEmpty");
 		score.AIStaminaObj = StaminaBar(court, "AIStamina");
-		score.AIStaminaEmptyBar = global::Build.Child(court, "AIStaminaEmpty");
+		score.AIStaminaEmptyBar = Build.Child(court, "AIStaminaEmpty");
 		ai.AIStaminaObj = score.AIStaminaObj;
 		game.AIStaminaObj = score.AIStaminaObj;
 		score.score = new[] { 0, 15, 30, 40 };
@@ -82,7 +88,7 @@ public static class CourtScene
 
 	static void Wall(GameObject court, string name, Vector3 position, Vector3 size)
 	{
-		GameObject wall = global::Build.Box(court, name, position, size);
+		GameObject wall = Build.Box(court, name, position, size);
 		wall.tag = "wall";
 		wall.layer = CourtLayer;
 	}
@@ -92,7 +98,7 @@ public static class CourtScene
 	/// </summary>
 	static GameObject Ball(string name)
 	{
-		GameObject ball = global::Build.Prefab(name, "Ball");
+		GameObject ball = Build.Prefab(name, "Ball");
 		Rigidbody body = ball.AddComponent<Rigidbody>();
 		body.isKinematic = true;
 		body.useGravity = false;
@@ -102,15 +108,15 @@ public static class CourtScene
 		script.limitpointX = 4.3f;
 		script.expectedHightPos = new[] { 0.8f, 1.2f, 1.6f, 2.0f };
 		script.delayTime = 2;
-		script.texturePrefab = global::Build.Prefab("BounceMark");
+		script.texturePrefab = Build.Prefab("BounceMark");
 		ShadowScript shadow = ball.AddComponent<ShadowScript>();
-		shadow.shadowPrefab = global::Build.Prefab("Shadow", "Shadow");
+		shadow.shadowPrefab = Build.Prefab("Shadow", "Shadow");
 		return ball;
 	}
 
 	static GameObject AIPrefab()
 	{
-		GameObject ai = global::Build.Prefab("AI");
+		GameObject ai = Build.Prefab("AI");
 		ai.layer = AILayer;
 		ai.transform.position = new Vector3(0, 1.3f, 20.5f);
 		Rigidbody body = ai.AddComponent<Rigidbody>();
@@ -119,7 +125,7 @@ public static class CourtScene
 		BoxCollider trigger = ai.AddComponent<BoxCollider>();
 		trigger.isTrigger = true;
 		trigger.size = new Vector3(1.6f, 1.2f, 1.6f);
-		Animation animation = global::Build.Child(ai, "Body").AddComponent<Animation>();
+		Animation animation = Build.Child(ai, "Body").AddComponent<Animation>();
 		animation.AddClip(new AnimationClip { name = "Hit" }, "Hit");
 		animation.AddClip(new AnimationClip { name = "idle" }, "idle");
 		AIController controller = ai.AddComponent<AIController>();
@@ -156,7 +162,7 @@ public static class CourtScene
 				shotVariationProbability = new[] { 0.3f, 0.4f, 0.2f, 0.1f - 0.05f * level },
 				angleSelection = new[] { 12f, 14f, 12f, 15f, 13f, 14f },
 				zPositionSelection = new[] { 2f, 3f, 1f, 4f, 2f, 3f },
-				AIpic = global::Build.Blank(names[i]),
+				AIpic = Build.Blank(names[i]),
 				_timeVlaue = 0.8f + 0.2f * level,
 			};
 		}
@@ -165,9 +171,9 @@ public static class CourtScene
 
 	static GameObject StaminaBar(GameObject parent, string name)
 	{
-		GameObject bar = global::Build.Child(parent, name);
-		GameObject fill = global::Build.Child(bar, "Fill");
-		fill.AddComponent<MeshRenderer>().material = global::Build.Material(name);
+		GameObject bar = Build.Child(parent, name);
+		GameObject fill = Build.Child(bar, "Fill");
+		fill.AddComponent<MeshRenderer>().material = Build.Material(name);
 		fill.AddComponent<ProgrssbarScript>();
 		return bar;
 	}

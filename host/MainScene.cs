@@ -1,13 +1,59 @@
 // The main scene, "Tennis Gameplay": the objects the scripts find by tag, name or reference, with
 // their inspector values. The objects wake in the order Unity's script execution order gives
 // them: the game objects first, the data object (which shows the first screen) last.
+using System.Collections.Generic;
 using GreedyGame.Runtime.Common;
 using UnityEngine;
 
 public static class MainScene
 {
+	// The scene's objects, for the builders of each part of the game.
+	public static gameManager game;
+	public static ballGenerator balls;
+	public static userInput input;
+	public static scoreManager score;
+	public static playerControlScript player;
+	public static AIManager ai;
+	public static GameObject cameraObj;
+	public static SoundManager sound;
+	public static TournamentDelegate tournaments;
+	public static TournamentManager tournamentManager;
+	public static InstructionManager instructions;
+	public static DailyBonusHandler bonus;
+	public static ChallengerStatus challengers;
+	public static AchievementScript achievements;
+	public static dataStorageInDeviceManager data;
 	public static ScreenManager screenManager;
 	public static GameObject popUpManager;
+
+	static GameObject[] screens;
+	static List<GameObject> popUps;
+
+	/// <summary>
+	/// Puts a screen prefab in the main screen manager's list, at the index the code opens it by,
+	/// or after the indexed ones.
+	/// </summary>
+	public static void AddScreen(GameObject screen, int index = -1)
+	{
+		if (index < 0)
+		{
+			index = System.Array.IndexOf(screens, null, 16);
+			if (index < 0)
+			{
+				index = screens.Length;
+				System.Array.Resize(ref screens, index + 8);
+			}
+		}
+		screens[index] = screen;
+	}
+
+	/// <summary>
+	/// Puts a pop-up screen in the pop-up screen manager's list ("PopUpScreenManger").
+	/// </summary>
+	public static void AddPopUp(GameObject screen)
+	{
+		popUps.Add(screen);
+	}
 
 	public static void Build()
 	{
@@ -15,31 +61,31 @@ public static class MainScene
 		external.AddComponent<ExternalInterfaceHandler>();
 
 		GameObject controller = global::Build.Root("GameController", "GameController");
-		gameManager game = controller.AddComponent<gameManager>();
+		game = controller.AddComponent<gameManager>();
 		gameComponent components = controller.AddComponent<gameComponent>();
-		ballGenerator balls = controller.AddComponent<ballGenerator>();
-		userInput input = controller.AddComponent<userInput>();
-		scoreManager score = controller.AddComponent<scoreManager>();
-		playerControlScript player = controller.AddComponent<playerControlScript>();
-		AIManager ai = controller.AddComponent<AIManager>();
+		balls = controller.AddComponent<ballGenerator>();
+		input = controller.AddComponent<userInput>();
+		score = controller.AddComponent<scoreManager>();
+		player = controller.AddComponent<playerControlScript>();
+		ai = controller.AddComponent<AIManager>();
 
-		GameObject cameraObj = global::Build.Root("Main Camera", "MainCamera");
+		cameraObj = global::Build.Root("Main Camera", "MainCamera");
 		cameraObj.AddComponent<Camera>();
 		cameraObj.AddComponent<AudioSource>();
 		GUICamRot camRot = cameraObj.AddComponent<GUICamRot>();
 		camRot.myTransform = cameraObj.transform;
-		SoundManager sound = cameraObj.AddComponent<SoundManager>();
-		TournamentDelegate tournaments = cameraObj.AddComponent<TournamentDelegate>();
+		sound = cameraObj.AddComponent<SoundManager>();
+		tournaments = cameraObj.AddComponent<TournamentDelegate>();
 
 		GameObject tournamentObj = global::Build.Root("TournamentManager");
-		TournamentManager tournamentManager = tournamentObj.AddComponent<TournamentManager>();
+		tournamentManager = tournamentObj.AddComponent<TournamentManager>();
 
 		GameObject instructionObj = global::Build.Root("InstructionManager");
-		InstructionManager instructions = instructionObj.AddComponent<InstructionManager>();
+		instructions = instructionObj.AddComponent<InstructionManager>();
 		InstructionMessage messages = instructionObj.AddComponent<InstructionMessage>();
 
 		GameObject bonusObj = global::Build.Root("DailyBonusHandler");
-		DailyBonusHandler bonus = bonusObj.AddComponent<DailyBonusHandler>();
+		bonus = bonusObj.AddComponent<DailyBonusHandler>();
 
 		GameObject handler = global::Build.Root("ScreenManagerHandler");
 		handler.AddComponent<ScreenManagerHandler>();
@@ -56,9 +102,9 @@ public static class MainScene
 		stadium1.AddComponent<satdium1Loaded>();
 
 		GameObject dataObj = global::Build.Root("DataStorage");
-		ChallengerStatus challengers = dataObj.AddComponent<ChallengerStatus>();
-		AchievementScript achievements = dataObj.AddComponent<AchievementScript>();
-		dataStorageInDeviceManager data = dataObj.AddComponent<dataStorageInDeviceManager>();
+		challengers = dataObj.AddComponent<ChallengerStatus>();
+		achievements = dataObj.AddComponent<AchievementScript>();
+		data = dataObj.AddComponent<dataStorageInDeviceManager>();
 
 		// Sound: blank clips; music and effects on.
 		sound.guiSound = global::Build.Clip("gui");
@@ -77,31 +123,20 @@ public static class MainScene
 
 		// Screens.
 		popUpManager = global::Build.Prefab("PopUpScreenManger");
-		ScreenManager popUps = popUpManager.AddComponent<ScreenManager>();
-		popUps._groupName = "subscreen2";
-		popUps._GUIItmManagerArr = new GameObject[] { MatchScreens.SetWinner(), MatchScreens.LockedPopUp() };
-		GameObject settings = MenuScreens.Settings("SettingPage", false, sound.guiSound);
-		GameObject settingsWithMic = MenuScreens.Settings("SettingPageOptOut", true, sound.guiSound);
-		GameObject staminaCamera = MatchScreens.StaminaCamera();
-		screenManager._GUIItmManagerArr = new GameObject[]
-		{
-			MenuScreens.Home(settings, settingsWithMic, popUpManager),
-			MatchScreens.ExhibitionSetup(popUpManager),
-			MenuScreens.Welcome(),
-			MatchScreens.Loading(sound.guiSound),
-			MatchScreens.PlayerVsAI(),
-			MatchScreens.GameArea<GameAreaGUIItemManager>("GameAreaScreen", staminaCamera),
-			null,
-			MenuScreens.Profile(),
-			null, null, null, null, null, null, null, null,
-			MatchScreens.Result("ExhibitionWinScreen"),
-			MatchScreens.Result("ExhibitionLostScreen"),
-		};
-		score.scorePrefab = MatchScreens.Flash("ScorePopUp", "Point");
-		score.deucePrefab = MatchScreens.Flash("DeucePopUp", "Deuce");
-		score.AdvantagePrefab = MatchScreens.Advantage();
-		score.breakPointPrefab = MatchScreens.BreakPoint("BreakPoint");
-		score.breakPointPrefabAds = MatchScreens.BreakPoint("BreakPointAds");
+		ScreenManager popUpScreens = popUpManager.AddComponent<ScreenManager>();
+		popUpScreens._groupName = "subscreen2";
+		CourtScene.Create();
+		popUps = new List<GameObject>();
+		screens = new GameObject[24];
+		MenuScreens.Create();
+		MatchScreens.Create();
+		PauseScreens.Create();
+		EvlatecScene.Create();
+		TournamentScene.Create();
+		ChallengeScene.Create();
+		ShopScene.Create();
+		screenManager._GUIItmManagerArr = screens;
+		popUpScreens._GUIItmManagerArr = popUps.ToArray();
 
 		// The player and the coins.
 		game.profilePlayerPic = global::Build.Blanks(4);
@@ -121,10 +156,9 @@ public static class MainScene
 		game.dataStorageInDeviceManagerVar = data;
 		game.SubScreenPrefab = popUpManager;
 		game._sDailyBonusHandler = bonus;
-		components.stadium = new System.Collections.Generic.List<GameObject> { stadium1 };
-		components.match = new System.Collections.Generic.List<int> { 1, 3, 5 };
+		components.stadium = new List<GameObject> { stadium1 };
+		components.match = new List<int> { 1, 3, 5 };
 
-		CourtScene.Build(game, balls, input, score, player, ai, cameraObj);
 
 		// Tournaments, challengers, achievements and tips.
 		tournamentManager._sgameManager = game;
@@ -146,7 +180,6 @@ public static class MainScene
 		instructions.happyTexture = global::Build.Blank("happy");
 		instructions.angryTexture = global::Build.Blank("angry");
 		instructions.sadTexture = global::Build.Blank("sad");
-		instructions.InstructionScreenManager = popUps;
 		score._instructionManager = instructions;
 		score.scrmanager = screenManager;
 		score.SubScreenPrefab = popUpManager;

@@ -5,6 +5,27 @@ using UnityEngine.UI;
 
 public static class MatchScreens
 {
+	public static GameObject staminaCamera;
+
+	public static void Create()
+	{
+		staminaCamera = StaminaCamera();
+		MainScene.AddScreen(ExhibitionSetup(MainScene.popUpManager), 1);
+		MainScene.AddScreen(Loading(MainScene.sound.guiSound), 3);
+		MainScene.AddScreen(PlayerVsAI(), 4);
+		MainScene.AddScreen(GameArea<GameAreaGUIItemManager>("GameAreaScreen", staminaCamera), 5);
+		MainScene.AddScreen(Result("ExhibitionWinScreen"));
+		MainScene.AddScreen(Result("ExhibitionLostScreen"));
+		MainScene.AddPopUp(SetWinner());
+		MainScene.AddPopUp(LockedPopUp());
+		scoreManager score = MainScene.score;
+		score.scorePrefab = Flash("ScorePopUp", "Point");
+		score.deucePrefab = Flash("DeucePopUp", "Deuce");
+		score.AdvantagePrefab = Advantage();
+		score.breakPointPrefab = BreakPoint("BreakPoint");
+		score.breakPointPrefabAds = BreakPoint("BreakPointAds");
+	}
+
 	public static GameObject ExhibitionSetup(GameObject popUpManager)
 	{
 		DiffScreenGUIItemsManager screen = Build.Screen<DiffScreenGUIItemsManager>("ExhibitionScreen");

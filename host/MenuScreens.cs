@@ -4,6 +4,14 @@ using UnityEngine.UI;
 
 public static class MenuScreens
 {
+	public static void Create()
+	{
+		AudioClip guiSound = MainScene.sound.guiSound;
+		MainScene.AddScreen(Home(Settings("SettingPage", false, guiSound), Settings("SettingPageOptOut", true, guiSound), MainScene.popUpManager), 0);
+		MainScene.AddScreen(Welcome(), 2);
+		MainScene.AddScreen(Profile(), 7);
+	}
+
 	public static GameObject Welcome()
 	{
 		welcomeScreenGUIItemsManager screen = Build.Screen<welcomeScreenGUIItemsManager>("WelcomeScreen");
