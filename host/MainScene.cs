@@ -125,6 +125,12 @@ public static class MainScene
 		popUpManager = global::Build.Prefab("PopUpScreenManger");
 		ScreenManager popUpScreens = popUpManager.AddComponent<ScreenManager>();
 		popUpScreens._groupName = "subscreen2";
+		// Tables that the parts of the game fill.
+		tournamentManager.TournamentStatusData = new TournamentManager.TournamentStatus[0];
+		challengers.challengerData = new ChallengerStatus.challengerStatusData[0];
+		achievements.achievementDatastreak = new AchievementScript.AchievementDataStreak[0];
+		achievements.achievementDatascore = new AchievementScript.AchievementDataScore[0];
+		achievements.achievementDataexactscore = new AchievementScript.AchievementDataExactScore[0];
 		CourtScene.Create();
 		popUps = new List<GameObject>();
 		screens = new GameObject[24];
@@ -163,13 +169,8 @@ public static class MainScene
 		// Tournaments, challengers, achievements and tips.
 		tournamentManager._sgameManager = game;
 		tournamentManager._sdataStorageInDeviceManager = data;
-		tournamentManager.TournamentStatusData = new TournamentManager.TournamentStatus[0];
 		tournaments.mainScreenManager = screenManager;
 		tournaments._SubScreenManagerPrefab = popUpManager;
-		challengers.challengerData = new ChallengerStatus.challengerStatusData[0];
-		achievements.achievementDatastreak = new AchievementScript.AchievementDataStreak[0];
-		achievements.achievementDatascore = new AchievementScript.AchievementDataScore[0];
-		achievements.achievementDataexactscore = new AchievementScript.AchievementDataExactScore[0];
 		messages.challengerAlertMsg = new[] { "Your challenger is waiting", "Beat them all", "Who is next?", "Show them your game", "A new rival awaits" };
 		messages.pointSetWinMsg = new[] { "Well played!", "Great shot!", "Keep it up!", "That's the way!", "Nice point!" };
 		messages.pointSetLostMsg = new[] { "Watch the ball", "Move to the ball early", "Swipe smoothly", "Aim inside the lines", "Stay focused" };
