@@ -152,7 +152,8 @@ public class GUIItemsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hands the back key to the newest live screen that takes input, once it has settled.
+	/// Hands the back key to the newest live screen that handles it and takes input, once it has
+	/// settled; screens that do not handle it (pop-ups that only show something) let it through.
 	/// </summary>
 	public static void SendBackButton()
 	{
@@ -160,7 +161,8 @@ public class GUIItemsManager : MonoBehaviour
 		for (int i = s_managers.Count - 1; i >= 0; i--)
 		{
 			GUIItemsManager manager = s_managers[i];
-			if (manager.isActiveAndEnabled && manager.TakesInput)
+			bool handlesBack = manager.GetType().GetMethod("OnBackButton").DeclaringType != typeof(GUIItemsManager);
+			if (handlesBack && manager.isActiveAndEnabled && manager.TakesInput)
 			{
 				if (manager.meState == eGUI_ITEMS_MANAGER_STATE.Settled)
 				{
