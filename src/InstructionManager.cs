@@ -87,6 +87,7 @@ public class InstructionManager : MonoBehaviour {
     }
 
     void findGameObjClone() {
+        InstructionScreenManager.LoadScreen("IndtructionPrefab");
         mgInstructionObj = GameObject.Find("IndtructionPrefab(Clone)");
     }
 

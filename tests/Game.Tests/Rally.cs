@@ -91,4 +91,36 @@ static class Rally
 		}
 		Assert.True(done());
 	}
+
+	static GameObject lastBall;
+
+	/// <summary>
+	/// The next ball in play, made live wherever it waits.
+	/// </summary>
+	public static trainingBallScript LiveBall()
+	{
+		Rally.PlayUntil(() => Rally.Ball() != null && Rally.Ball() != lastBall, false, 10);
+		GameObject ball = Rally.Ball();
+		lastBall = ball;
+		Rigidbody body = ball.GetComponent<Rigidbody>();
+		body.isKinematic = false;
+		body.useGravity = true;
+		trainingBallScript script = ball.GetComponent<trainingBallScript>();
+		script.serveFind(trainingBallScript.serveOnOff.serveOff);
+		script.reflectionflag = false;
+		return script;
+	}
+
+	/// <summary>
+	/// The opponent's shot (or the player's) lands outside the side line.
+	/// </summary>
+	public static void ShotOut(bool byAI)
+	{
+		trainingBallScript ball = LiveBall();
+		ball.scoreFind(byAI ? trainingBallScript.scoreEnum.scoreAI : trainingBallScript.scoreEnum.scorePlayer);
+		userInput.instance.enabled = byAI;
+		ball.transform.position = new Vector3(byAI ? -6 : 6, 0.3f, byAI ? 2 : 14);
+		ball.GetComponent<Rigidbody>().velocity = new Vector3(0, -5, byAI ? -5 : 5);
+		Player.Wait(0.5f);
+	}
 }

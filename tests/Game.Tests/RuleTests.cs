@@ -8,39 +8,7 @@ using Xunit;
 /// </summary>
 public class RuleTests
 {
-	static GameObject lastBall;
-
-	/// <summary>
-	/// The next ball in play, made live wherever it waits.
-	/// </summary>
-	static trainingBallScript LiveBall()
-	{
-		Rally.PlayUntil(() => Rally.Ball() != null && Rally.Ball() != lastBall, false, 10);
-		GameObject ball = Rally.Ball();
-		lastBall = ball;
-		Rigidbody body = ball.GetComponent<Rigidbody>();
-		body.isKinematic = false;
-		body.useGravity = true;
-		trainingBallScript script = ball.GetComponent<trainingBallScript>();
-		script.serveFind(trainingBallScript.serveOnOff.serveOff);
-		script.reflectionflag = false;
-		return script;
-	}
-
-	/// <summary>
-	/// The opponent's shot (or the player's) lands outside the side line.
-	/// </summary>
-	static void ShotOut(bool byAI)
-	{
-		trainingBallScript ball = LiveBall();
-		ball.scoreFind(byAI ? trainingBallScript.scoreEnum.scoreAI : trainingBallScript.scoreEnum.scorePlayer);
-		userInput.instance.enabled = byAI;
-		ball.transform.position = new Vector3(byAI ? -6 : 6, 0.3f, byAI ? 2 : 14);
-		ball.GetComponent<Rigidbody>().velocity = new Vector3(0, -5, byAI ? -5 : 5);
-		Player.Wait(0.5f);
-	}
-
-	static string Hud(string label)
+	public static string Hud(string label)
 	{
 		return GameObject.Find(label).GetComponent<Text>().text;
 	}
@@ -49,10 +17,10 @@ public class RuleTests
 	public void ShotOutGoesToTheOtherSide()
 	{
 		Rally.Exhibition("Match2");
-		ShotOut(true);
+		Rally.ShotOut(true);
 		Assert.Equal(15, scoreManager.instance.Playerscore);
 		Assert.Equal("OUT", scoreManager.instance.PointCondition);
-		ShotOut(false);
+		Rally.ShotOut(false);
 		Assert.Equal(15, scoreManager.instance.AIscore);
 	}
 
@@ -60,7 +28,7 @@ public class RuleTests
 	public void BallInTheNetOnThePlayersSideGoesToTheAI()
 	{
 		Rally.Exhibition("Match2");
-		trainingBallScript ball = LiveBall();
+		trainingBallScript ball = Rally.LiveBall();
 		ball.scoreFind(trainingBallScript.scoreEnum.scorePlayer);
 		userInput.instance.enabled = false;
 		ball.transform.position = new Vector3(0, 0.7f, 7);
@@ -93,21 +61,21 @@ public class RuleTests
 		string[] counts = { "15", "30", "40" };
 		foreach (string count in counts)
 		{
-			ShotOut(true);
+			Rally.ShotOut(true);
 			Assert.Equal(count, Hud("playerScoreAds"));
 		}
 		foreach (string count in counts)
 		{
-			ShotOut(false);
+			Rally.ShotOut(false);
 			Assert.Equal(count, Hud("aiScoreAds"));
 		}
 		Assert.True(Game.Shows("DeucePopUp"));
-		ShotOut(true);
+		Rally.ShotOut(true);
 		Assert.Equal("Ann", GameObject.Find("AdvantagePopUp(Clone)/Name").GetComponent<Text>().text);
-		ShotOut(false);
+		Rally.ShotOut(false);
 		Assert.Equal(0, scoreManager.instance.Playeradvantage);
-		ShotOut(true);
-		ShotOut(true);
+		Rally.ShotOut(true);
+		Rally.ShotOut(true);
 		Assert.Equal(1, scoreManager.instance.PlayerwinCount);
 		Assert.Equal("1", Hud("playerSetAds"));
 		Player.Wait(2.5f);
@@ -118,7 +86,7 @@ public class RuleTests
 		Rally.PlayUntil(() => GameObject.Find("aiBall(Clone)") != null, false, 5);
 		for (int point = 0; point < 3; point++)
 		{
-			ShotOut(true);
+			Rally.ShotOut(true);
 		}
 		Assert.NotNull(GameObject.Find("BreakPointAds(Clone)"));
 		Assert.Equal(1, gameManager.instance.breakPointCount);
