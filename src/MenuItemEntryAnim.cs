@@ -15,19 +15,22 @@ public class MenuItemEntryAnim : MonoBehaviour
 	public void beginAnimationWithCallBack()
 	{
 		isPlaying = true;
-		StartCoroutine(Slide());
+		StartCoroutine(Slide(transform, _StartPos, _EndPos, _fDelay, _fDuration, delegate { isPlaying = false; }));
 	}
 
-	IEnumerator Slide()
+	/// <summary>
+	/// Moves the item from one local position to another after a delay, then calls done.
+	/// </summary>
+	public static IEnumerator Slide(Transform item, Vector3 from, Vector3 to, float delay, float duration, System.Action done)
 	{
-		transform.localPosition = _StartPos;
-		yield return new WaitForSeconds(_fDelay);
-		for (float t = 0; t < _fDuration; t += Time.deltaTime)
+		item.localPosition = from;
+		yield return new WaitForSeconds(delay);
+		for (float t = 0; t < duration; t += Time.deltaTime)
 		{
-			transform.localPosition = Vector3.Lerp(_StartPos, _EndPos, t / _fDuration);
+			item.localPosition = Vector3.Lerp(from, to, t / duration);
 			yield return null;
 		}
-		transform.localPosition = _EndPos;
-		isPlaying = false;
+		item.localPosition = to;
+		done();
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Slides a menu item from where it stands to _EndPos (local position) when its screen exits.
@@ -14,19 +13,6 @@ public class MenuItemExitAnim : MonoBehaviour
 	public void beginAnimation()
 	{
 		isPlaying = true;
-		StartCoroutine(Slide());
-	}
-
-	IEnumerator Slide()
-	{
-		Vector3 start = transform.localPosition;
-		yield return new WaitForSeconds(_fDelay);
-		for (float t = 0; t < _fDuration; t += Time.deltaTime)
-		{
-			transform.localPosition = Vector3.Lerp(start, _EndPos, t / _fDuration);
-			yield return null;
-		}
-		transform.localPosition = _EndPos;
-		isPlaying = false;
+		StartCoroutine(MenuItemEntryAnim.Slide(transform, transform.localPosition, _EndPos, _fDelay, _fDuration, delegate { isPlaying = false; }));
 	}
 }

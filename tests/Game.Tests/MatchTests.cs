@@ -33,9 +33,7 @@ public class MatchTests
 		Player.Tap("HomeButton");
 		Player.Wait(1.5f);
 		Assert.True(Game.Shows("HomeScreenButton"));
-		Assert.Null(GameObject.FindWithTag("Ball"));
-		Assert.Null(GameObject.FindWithTag("Shadow"));
-		Assert.DoesNotContain(Engine.SceneObjects, o => o.name == "AI(Clone)");
+		Rally.AssertCourtEmpty();
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -61,9 +61,7 @@ public class PauseTests
 		Player.Tap("giveupButtonGame");
 		Player.Wait(1);
 		Assert.True(Game.Shows("HomeScreenButton"));
-		Assert.Null(GameObject.FindWithTag("Ball"));
-		Assert.Null(GameObject.FindWithTag("Shadow"));
-		Assert.DoesNotContain(Engine.SceneObjects, o => o.name == "AI(Clone)");
+		Rally.AssertCourtEmpty();
 		Assert.Empty(Engine.Errors);
 	}
 

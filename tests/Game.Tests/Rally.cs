@@ -123,4 +123,14 @@ static class Rally
 		ball.GetComponent<Rigidbody>().velocity = new Vector3(0, -5, byAI ? -5 : 5);
 		Player.Wait(0.5f);
 	}
+
+	/// <summary>
+	/// After a match: no ball, shadow or opponent is left on the court.
+	/// </summary>
+	public static void AssertCourtEmpty()
+	{
+		Assert.Null(GameObject.FindWithTag("Ball"));
+		Assert.Null(GameObject.FindWithTag("Shadow"));
+		Assert.DoesNotContain(Engine.SceneObjects, o => o.name == "AI(Clone)");
+	}
 }
