@@ -17,8 +17,6 @@ public class TournamentScreenGUIItemManager : GUIItemsManager
         // Render this canvas through the main camera, one unit in front of it.
         GetComponent<Canvas>().worldCamera = Camera.main;
         GetComponent<Canvas>().planeDistance = 1f;
-        // doFunction runs here and again from OnEntryAnimationCompleted, so each state branch can
-        // run twice.
         doFunction();
     }
 	public override void OnSelectedEvent(GUIItem item)
@@ -61,7 +59,6 @@ public class TournamentScreenGUIItemManager : GUIItemsManager
 	}
     public override void OnEntryAnimationCompleted()
     {
-        doFunction();
     }
 
     /// <summary>
@@ -84,8 +81,6 @@ public class TournamentScreenGUIItemManager : GUIItemsManager
                 scoreManager.instance.AIwinCount = 0;
                 ballGenerator.instance.serveChange = 0;
                 scoreManager.instance.totalSet = 0;
-                // With the state back to None, a later call creates a tournament instead of
-                // repeating this transition.
                 gameManager.instance.gameState = gameManager.State.None;
                 _tDelegatefun.OnPlayerProgressMatch();
                 gameManager.instance.totalGamePlayed--;
