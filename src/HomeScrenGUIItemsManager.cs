@@ -150,7 +150,8 @@ public class HomeScrenGUIItemsManager : GUIItemsManager
 		case "Evlatec":
 		{
 			_screenManager.RemoveAllPersistantGameObjects();
-			_screenManager.LoadScreen("EvlatecLoadingScreen");
+			_screenManager.userdata = "EvlatecScreen";
+			_screenManager.LoadScreen("LoadingEvlatecScreen");
 			SoundManager.instance.NormalButtonSoundEvent();
 			UnityEngine.Object.Destroy(base.gameObject);
 			break;
