@@ -37,10 +37,6 @@ public class ShopScreenGUIItemsManager : GUIItemsManager
         tObj = GameObject.Find("ScreenManagerHandler");
             setAsTabButton("ShopPlayerButton");
             setAsTabButton("ShopStadiumButton");
-
-			// Starts a sub-screen manager; createSubScreen later makes another from the same
-			// prefab and keeps only that reference.
-			Instantiate(_SubscreenManagerPrefab);
     }
 
 	void CustomConditions()
