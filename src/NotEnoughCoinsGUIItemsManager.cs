@@ -97,6 +97,8 @@ public class NotEnoughCoinsGUIItemsManager : GUIItemsManager
         // these calls.
         Destroy(GameObject.Find("PopUpScreenManger(Clone)"));
         Destroy(gameObject);
+        // Gone at once, without its exit animation, so the scroll camera comes back here too.
+        OnExitAnimationCompleted();
 		if (_screenManager.subScreenDelegate != null)
 			_screenManager.subScreenDelegate(item);
 		
