@@ -23,12 +23,14 @@ public class ScreenManager : MonoBehaviour
 	GUIItemsManager mCurrentScreen;
 	List<GameObject> mPersistantObjects = new List<GameObject>();
 	bool mInputEnabled = true;
+	int mChoice;
 
 	public static List<ScreenManager> s_screenManagers = new List<ScreenManager>();
 
 	void Awake()
 	{
 		s_screenManagers.Add(this);
+		mChoice = ScreenManagerHandler.Choice;
 	}
 
 	void Start()
@@ -46,7 +48,7 @@ public class ScreenManager : MonoBehaviour
 
 	public bool TakesInput
 	{
-		get { return mInputEnabled && ScreenManagerHandler.IsGroupActive(_groupName); }
+		get { return mInputEnabled && (mChoice == ScreenManagerHandler.Choice || ScreenManagerHandler.IsGroupActive(_groupName)); }
 	}
 
 	public void LoadScreen(string name)

@@ -8,6 +8,11 @@ public class ScreenManagerHandler : MonoBehaviour
 {
 	static string[] s_activeGroups;
 
+	/// <summary>
+	/// Counts the choices of groups; a screen manager made after the last choice is not held by it.
+	/// </summary>
+	public static int Choice { get; private set; }
+
 	void Awake()
 	{
 		s_activeGroups = null;
@@ -27,6 +32,7 @@ public class ScreenManagerHandler : MonoBehaviour
 	public void SetActiveScreenManagerGroup(string[] names)
 	{
 		s_activeGroups = names;
+		Choice++;
 		foreach (ScreenManager manager in ScreenManager.s_screenManagers)
 		{
 			if (System.Array.IndexOf(names, manager._groupName) >= 0)
