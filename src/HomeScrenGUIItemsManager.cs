@@ -245,6 +245,7 @@ public class HomeScrenGUIItemsManager : GUIItemsManager
 
 	public override void OnEntryAnimationCompleted()
 	{
+		gameManager.instance.homeScreenAdsCall();
 		// Missing keys read as 0. The first launch only records IsNotFirstTimeLaunch, and later
 		// visits clear OnLaunch if it is set.
 		if (PlayerPrefs.GetInt("IsNotFirstTimeLaunch") == 1)

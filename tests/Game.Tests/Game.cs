@@ -21,6 +21,9 @@ static class Game
 		Player.Wait(0.2f);
 		Assert.True(Player.Tap("LetsPlayButton"));
 		Player.Wait(0.5f);
+		// The day's first home screen brings the daily bonus; closed unpicked, it pays nothing.
+		Assert.True(Player.Tap("CloseButton"));
+		Player.Wait(0.5f);
 	}
 
 	public static bool Shows(string screen)
