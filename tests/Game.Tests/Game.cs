@@ -19,10 +19,9 @@ static class Game
 		FirstLaunch();
 		Player.Type(name);
 		Player.Wait(0.2f);
+		// Today's daily bonus taken already: the home screen comes up alone.
+		PlayerPrefs.SetString("StoredDateTime", System.DateTime.Now.ToString("yyyy_M_d"));
 		Assert.True(Player.Tap("LetsPlayButton"));
-		Player.Wait(0.5f);
-		// The day's first home screen brings the daily bonus; closed unpicked, it pays nothing.
-		Assert.True(Player.Tap("CloseButton"));
 		Player.Wait(0.5f);
 	}
 

@@ -247,10 +247,13 @@ public class ShopTests
 		Assert.Equal(coins.ToString(), PlayerPrefs.GetString("TotalCoin"));
 		Assert.Equal(System.DateTime.Now.ToString("yyyy_M_d"), PlayerPrefs.GetString("StoredDateTime"));
 
-		Player.Tap("Stats");
+		Player.Tap("Shop");
 		Player.Wait(0.5f);
-		Player.Tap("BackButton");
-		Player.Wait(0.5f);
+		Player.Tap("powerBuyButton");
+		Assert.Equal(1, gameManager.instance.shopPlayerPowerBarValue);
+		Player.Tap("ShopBackButton");
+		Player.Wait(1);
+		Assert.True(Game.Shows("HomeScreenButton"));
 		Assert.False(Game.Shows("BonusUIButtonScreen4"));
 		PlayerPrefs.SetString("StoredDateTime", "2000_1_1");
 		Player.Tap("Stats");
