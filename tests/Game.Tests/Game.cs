@@ -19,6 +19,8 @@ static class Game
 		FirstLaunch();
 		Player.Type(name);
 		Player.Wait(0.2f);
+		// Today's daily bonus taken already: the home screen comes up alone.
+		PlayerPrefs.SetString("StoredDateTime", System.DateTime.Now.ToString("yyyy_M_d"));
 		Assert.True(Player.Tap("LetsPlayButton"));
 		Player.Wait(0.5f);
 	}
