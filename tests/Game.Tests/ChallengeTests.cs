@@ -106,11 +106,7 @@ public class ChallengeTests
 	{
 		string prefs = Path.GetTempFileName();
 		File.Delete(prefs);
-		Player.Start(prefs);
-		Player.Wait(4);
-		Player.Type("Ann");
-		Player.Tap("LetsPlayButton");
-		Player.Wait(0.5f);
+		Game.Home(prefs);
 		Challenge(3);
 		WinGame(true);
 		Player.Wait(1);

@@ -4,20 +4,21 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the game as the host does, on an empty PlayerPrefs store, and gets to the home screen.
+/// Starts the game as the host does, on an empty PlayerPrefs store (or the file given), and gets to
+/// the home screen.
 /// </summary>
 static class Game
 {
-	public static void FirstLaunch()
+	public static void FirstLaunch(string prefs = null)
 	{
-		Player.Start();
+		Player.Start(prefs);
 		Player.Wait(4);
 	}
 
-	public static void Home(string name = "Ann")
+	public static void Home(string prefs = null)
 	{
-		FirstLaunch();
-		Player.Type(name);
+		FirstLaunch(prefs);
+		Player.Type("Ann");
 		Player.Wait(0.2f);
 		// Today's daily bonus taken already: the home screen comes up alone.
 		PlayerPrefs.SetString("StoredDateTime", System.DateTime.Now.ToString("yyyy_M_d"));
