@@ -96,7 +96,7 @@ public static class CourtScene
 	/// <summary>
 	/// A rally ball: waits kinematic at its generation point until it is struck.
 	/// </summary>
-	static GameObject Ball(string name)
+	public static GameObject Ball(string name)
 	{
 		GameObject ball = Build.Prefab(name, "Ball");
 		Rigidbody body = ball.AddComponent<Rigidbody>();

@@ -80,15 +80,8 @@ public static class EvlatecScene
 	/// </summary>
 	static GameObject MachineBall()
 	{
-		GameObject ball = Build.Prefab("machineBall", "Ball");
-		Rigidbody body = ball.AddComponent<Rigidbody>();
-		body.isKinematic = true;
-		body.useGravity = false;
-		ball.AddComponent<SphereCollider>().radius = 0.1f;
-		ball.AddComponent<TrailRenderer>();
-		trainingBallScript script = ball.AddComponent<trainingBallScript>();
-		script.limitpointX = 4.3f;
-		script.delayTime = 2;
+		GameObject ball = CourtScene.Ball("machineBall");
+		trainingBallScript script = ball.GetComponent<trainingBallScript>();
 		script.pointPrefab = new GameObject[3];
 		script.targetbrokenPrefab = new GameObject[3];
 		for (int i = 0; i < 3; i++)
@@ -99,7 +92,6 @@ public static class EvlatecScene
 			script.targetbrokenPrefab[i] = Build.Prefab("Broken" + tags[i]);
 			script.targetbrokenPrefab[i].AddComponent<ParticleSystem>();
 		}
-		ball.AddComponent<ShadowScript>().shadowPrefab = Build.Prefab("Shadow", "Shadow");
 		return ball;
 	}
 
