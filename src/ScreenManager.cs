@@ -29,6 +29,7 @@ public class ScreenManager : MonoBehaviour
 
 	void Awake()
 	{
+		s_screenManagers.RemoveAll(manager => manager == null);
 		s_screenManagers.Add(this);
 		mChoice = ScreenManagerHandler.Choice;
 	}
