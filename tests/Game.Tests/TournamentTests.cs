@@ -9,7 +9,7 @@ using Xunit;
 /// </summary>
 public class TournamentTests
 {
-	public static void Enter(string tournament = "tournamentType1")
+	internal static void Enter(string tournament = "tournamentType1")
 	{
 		Game.Home();
 		Player.Tap("Tournament");
@@ -18,7 +18,7 @@ public class TournamentTests
 		Player.Wait(1);
 	}
 
-	public static TournamentHandler Bracket()
+	internal static TournamentHandler Bracket()
 	{
 		return MainScene.tournaments._TournamentHandlerScr;
 	}
@@ -26,7 +26,7 @@ public class TournamentTests
 	/// <summary>
 	/// Plays the player's next bracket match up to the first serve.
 	/// </summary>
-	public static void Play()
+	internal static void Play()
 	{
 		Player.Tap("PlayButtonTournament");
 		Player.Wait(0.5f);
@@ -41,7 +41,7 @@ public class TournamentTests
 	/// <summary>
 	/// A one-game match: four points to one side, then the bracket screen is back.
 	/// </summary>
-	public static void Finish(bool won)
+	internal static void Finish(bool won)
 	{
 		for (int point = 0; point < 4; point++)
 		{
@@ -50,7 +50,7 @@ public class TournamentTests
 		Player.Wait(3);
 	}
 
-	public static int Trees()
+	internal static int Trees()
 	{
 		return Engine.SceneObjects.Count(o => o != null && o.name.StartsWith("TournamentTree"));
 	}
