@@ -140,10 +140,11 @@ public static class Build
 	}
 
 	/// <summary>
-	/// Sets a private [SerializeField] field, as the inspector does.
+	/// Sets a field by name, private [SerializeField] ones too, as the inspector does. Case is
+	/// ignored: the HUD classes name the same fields with different case.
 	/// </summary>
 	public static void Set(Component component, string field, object value)
 	{
-		component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(component, value);
+		component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.IgnoreCase).SetValue(component, value);
 	}
 }

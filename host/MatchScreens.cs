@@ -90,33 +90,23 @@ public static class MatchScreens
 				Text label = Build.Label(root, slots[i] + suffix);
 				label.gameObject.SetActive(false);
 				texts.text[layout * 6 + i] = label.gameObject;
-				Set(screen, slots[i] + suffix, label);
-				Set(screen, slots[i] + suffix + "Obj", label.gameObject);
+				Build.Set(screen, slots[i] + suffix, label);
+				Build.Set(screen, slots[i] + suffix + "Obj", label.gameObject);
 			}
 			GameObject aiPanel = Build.Picture(root, "AiScore" + suffix + "BG");
 			GameObject playerPanel = Build.Picture(root, "PlayerScore" + suffix + "BG");
 			aiPanel.SetActive(false);
 			playerPanel.SetActive(false);
-			Set(screen, "AiScore" + suffix + "BG", aiPanel);
-			Set(screen, "PlayerScore" + suffix + "BG", playerPanel);
+			Build.Set(screen, "AiScore" + suffix + "BG", aiPanel);
+			Build.Set(screen, "PlayerScore" + suffix + "BG", playerPanel);
 			GameObject pause = Build.Button(root, "PauseButtonGame" + suffix).gameObject;
 			pause.SetActive(false);
-			Set(screen, "PauseButton" + suffix, pause);
+			Build.Set(screen, "PauseButton" + suffix, pause);
 		}
-		Set(screen, "aistaminaAds", Build.Label(root, "AIStaminaName"));
-		Set(screen, "playerstaminaAds", Build.Label(root, "PlayerStaminaName"));
-		Set(screen, "staminacameraPrefab", staminaCamera);
+		Build.Set(screen, "aistaminaAds", Build.Label(root, "AIStaminaName"));
+		Build.Set(screen, "playerstaminaAds", Build.Label(root, "PlayerStaminaName"));
+		Build.Set(screen, "staminacameraPrefab", staminaCamera);
 		return root;
-	}
-
-	/// <summary>
-	/// Sets the HUD field of that name; the two HUD classes name their fields alike, apart from
-	/// case.
-	/// </summary>
-	static void Set(Component screen, string field, object value)
-	{
-		System.Reflection.FieldInfo info = screen.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.IgnoreCase);
-		info.SetValue(screen, value);
 	}
 
 	public static GameObject StaminaCamera()

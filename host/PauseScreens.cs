@@ -33,26 +33,21 @@ public static class PauseScreens
 		{
 			Build.Button(root, "rematchButton" + suffix);
 		}
-		Set(screen, "moreCoinButton", Build.Button(root, "moreCoinButton" + coinSuffix).gameObject);
+		Build.Set(screen, "moreCoinButton", Build.Button(root, "moreCoinButton" + coinSuffix).gameObject);
 		string[] packs = { "fifty", "twentyfive", "ten" };
 		string[] prices = { "2000", "1250", "500" };
 		for (int i = 0; i < packs.Length; i++)
 		{
 			GUIItemButton button = Build.Button(root, packs[i] + "staminaButton" + coinSuffix);
-			Set(screen, "buyButtonText" + (i + 1), Build.Label(button.gameObject, "Price", prices[i]).gameObject);
+			Build.Set(screen, "buyButtonText" + (i + 1), Build.Label(button.gameObject, "Price", prices[i]).gameObject);
 		}
 		Text coins = Build.Label(root, "CoinText");
-		Set(screen, "_coinText", coins);
-		Set(screen, "SubScreenPrefab", MainScene.popUpManager);
+		Build.Set(screen, "_coinText", coins);
+		Build.Set(screen, "SubScreenPrefab", MainScene.popUpManager);
 		TextManager texts = root.AddComponent<TextManager>();
 		texts.ispausetext = true;
 		texts.text = new[] { coins.gameObject };
 		return root;
-	}
-
-	static void Set(Component screen, string field, object value)
-	{
-		screen.GetType().GetField(field).SetValue(screen, value);
 	}
 
 	/// <summary>
