@@ -37,6 +37,9 @@ public class OptOutManger : GUIItemsManager
 
      public override void OnSelectedEvent( GUIItem item )
      {
+         // The sound and music choices are kept for SoundManager to read at the next launch.
+         if (item.name.StartsWith("Sound_")) PlayerPrefs.SetString("SoundValues", item.name);
+         if (item.name.StartsWith("Music_")) PlayerPrefs.SetString("MusicValues", item.name);
          if (item.name == "OptOutOn")
          {
              // The reply is ignored. MicCallback re-reads IsMicOn instead.
