@@ -44,7 +44,6 @@ public class HomeScrenGUIItemsManager : GUIItemsManager
 		ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Activate;
 		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads);
 		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.GoogleAnalyticsScreen, "Home", null);
-		PlayerPrefs.SetInt("FirstMainMenu", 1);
 		FirstMainMenu();
 		MainMenu();
 	}
