@@ -22,6 +22,7 @@ public class StartTests
 		Assert.True(Game.Shows("HomeScreenButton"));
 		Assert.Equal(20000, gameManager.instance.TotalCoin);
 		Assert.Equal("Ann", PlayerPrefs.GetString("PlayerName"));
+		Assert.Single(Phone.Requests, "GoogleAnalyticsEvent Session_FirstMainMenu_Success");
 		gameManager.instance.TotalCoin = 12345;
 		dataStorageInDeviceManager.instance.DataFromDevice(false);
 		PlayerPrefs.Save();
@@ -32,13 +33,16 @@ public class StartTests
 		Assert.False(Game.Shows("WelcomeScreen"));
 		Assert.Equal("Ann", gameManager.instance.PlayerName);
 		Assert.Equal(12345, gameManager.instance.TotalCoin);
+		Assert.DoesNotContain("GoogleAnalyticsEvent Session_FirstMainMenu_Success", Phone.Requests);
 		File.Delete(prefs);
 	}
 
 	[Fact]
-	public void SettingsSwitchSoundAndMusicThenGiveInputBackToHome()
+	public void SettingsSwitchSoundAndMusicKeptOverARestartThenGiveInputBackToHome()
 	{
-		Game.Home();
+		string prefs = Path.GetTempFileName();
+		File.Delete(prefs);
+		Game.Home(prefs);
 		AudioSource music = Camera.main.GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
 		Player.Tap("Setting");
@@ -49,16 +53,25 @@ public class StartTests
 		Assert.False(music.isPlaying);
 		Player.Tap("Stats");
 		Assert.False(Game.Shows("PlayerProfileScreen"));
-		Player.Tap("Sound_1");
-		Player.Tap("Music_1");
-		Assert.True(music.isPlaying);
-		Assert.Equal(1, gameManager.instance.sfx);
 		Player.Tap("CancelButton");
 		Player.Wait(0.2f);
 		Assert.False(Game.Shows("SettingPage"));
 		Player.Tap("Stats");
 		Player.Wait(0.5f);
 		Assert.True(Game.Shows("PlayerProfileScreen"));
+		PlayerPrefs.Save();
+
+		Game.FirstLaunch(prefs);
+		music = Camera.main.GetComponent<AudioSource>();
+		Assert.Equal(0, gameManager.instance.sound);
+		Assert.Equal(0, gameManager.instance.sfx);
+		Assert.False(music.isPlaying);
+		Player.Tap("Setting");
+		Player.Tap("Sound_1");
+		Player.Tap("Music_1");
+		Assert.True(music.isPlaying);
+		Assert.Equal(1, gameManager.instance.sfx);
+		File.Delete(prefs);
 	}
 
 	[Fact]
