@@ -162,20 +162,8 @@ public class ChallengeTests
 	{
 		Game.Home();
 		Challenge(1);
-		Rally.ShotOut(false);
-		Assert.Equal(15, scoreManager.instance.AIscore);
-		Player.Back();
-		Player.Wait(0.5f);
-		Assert.True(Game.Shows("PauseScreenChallenge"));
-		Player.Tap("rematchButtonChallenge");
-		Player.Wait(0.5f);
-		Assert.True(Game.Shows("LoadingEvlatecScreen"));
-		Assert.Equal(0, scoreManager.instance.AIscore);
-		Player.Tap("TapToContinue");
-		Rally.PlayUntil(() => Rally.ServeWaiting(), false, 5);
+		PauseTests.RematchFromLove("PauseScreenChallenge", "rematchButtonChallenge");
 		Assert.True(Game.Shows("GameAreaScreenChallenge"));
-		Assert.Single(Engine.SceneObjects, o => o.name == "AI(Clone)");
-		Assert.Equal("0", RuleTests.Hud("aiScoreAds"));
 
 		Player.Back();
 		Player.Wait(0.5f);

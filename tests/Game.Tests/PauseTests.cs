@@ -39,12 +39,20 @@ public class PauseTests
 	public void RematchStartsAgainFromLoveThroughTheLoadingScreen()
 	{
 		Rally.Exhibition();
+		RematchFromLove("PauseScreenGamePlay", "rematchButtonGame");
+	}
+
+	/// <summary>
+	/// Loses a point, pauses, and rematches: the loading screen, then a new serve at love.
+	/// </summary>
+	internal static void RematchFromLove(string pauseScreen, string rematchButton)
+	{
 		Rally.ShotOut(false);
 		Assert.Equal(15, scoreManager.instance.AIscore);
 		Player.Back();
 		Player.Wait(0.5f);
-		Assert.True(Game.Shows("PauseScreenGamePlay"));
-		Player.Tap("rematchButtonGame");
+		Assert.True(Game.Shows(pauseScreen));
+		Player.Tap(rematchButton);
 		Player.Wait(0.5f);
 		Assert.True(Game.Shows("LoadingEvlatecScreen"));
 		Assert.Equal(0, scoreManager.instance.AIscore);
