@@ -147,10 +147,10 @@ public class AIController : MonoBehaviour
             // invalid velocity, so rotationAngleServe must keep it positive.
             DenominatorSpeedAI = (float)(Mathf.Sin((2 * rotationAngleServe + dirAngleAI) * Mathf.Deg2Rad) + Mathf.Sin(dirAngleAI * Mathf.Deg2Rad));
             speedValueAI = Mathf.Sqrt(NumeratorSpeedAI / DenominatorSpeedAI);
-            xRotation = Vector3.Angle(Vector3.forward, tiltDir);
+            xRotation = Vector3.Angle(Vector3.forward, horzDir);
             // Vector3.Angle is unsigned, so the cross product's y sign picks the left or right
             // turn about the vertical axis.
-            xRotation = (Vector3.Cross(Vector3.forward, tiltDir).y > 0) ? xRotation : -xRotation;
+            xRotation = (Vector3.Cross(Vector3.forward, horzDir).y > 0) ? xRotation : -xRotation;
             // Pitch first, then yaw: tilting forward up by the launch angle and turning it
             // afterwards keeps the elevation independent of the heading.
             velocityDir = Quaternion.Euler(-rotationAngleServe, 0, 0) * Vector3.forward;
@@ -198,7 +198,7 @@ public class AIController : MonoBehaviour
         {
             minXpos = UnityEngine.Random.Range(1f, 4.2f);
             maxXpos = UnityEngine.Random.Range(-3f, -4.2f);
-            wrongX = UnityEngine.Random.Range(-5f,4.3f);
+            wrongX = UnityEngine.Random.Range(-5f, -4.3f);
         }
         // The order must match shotVariationProbability: 0 = wide, 1 = narrow, 2 = straight at the
         // camera's x, 3 = an out-of-court x past 4.3.
@@ -231,9 +231,7 @@ public class AIController : MonoBehaviour
         j = Choose(shotVariationProbability);
         xtargetPosAI = selectedShotVariation[j];
 
-        // Because of the ||, any drop x passes whenever min <= max, so only distance gates this
-        // branch.
-        if (distance <= distanceCutOff && ((dropPositionAi.x >= dropPositionBallMin) || (dropPositionAi.x <= dropPositionBallMax)))
+        if (distance <= distanceCutOff && ((dropPositionAi.x >= dropPositionBallMin) && (dropPositionAi.x <= dropPositionBallMax)))
         {
             pointStamina -= distance * staminaReducingFact / 100f;
             if (appliedAISpeed >= aiSpeed)
@@ -288,7 +286,7 @@ public class AIController : MonoBehaviour
         {
             minXpos = UnityEngine.Random.Range(1f, 4.2f);
             maxXpos = UnityEngine.Random.Range(-3f, -4.2f);
-            wrongX = UnityEngine.Random.Range(-5f, 4.3f);
+            wrongX = UnityEngine.Random.Range(-5f, -4.3f);
         }
         selectedShotVariation.Add(maxXpos);
         selectedShotVariation.Add(minXpos);
@@ -441,8 +439,8 @@ public class AIController : MonoBehaviour
         NumeratorSpeedAI = (float)((disAItoTargetPosition) * (Mathf.Abs(Physics.gravity.y) * Mathf.Cos(dirAngleAI * Mathf.Deg2Rad)) * (Mathf.Cos(dirAngleAI * Mathf.Deg2Rad)));
         DenominatorSpeedAI = (float)(Mathf.Sin((2 * alphaAngle + dirAngleAI) * Mathf.Deg2Rad) + Mathf.Sin(dirAngleAI * Mathf.Deg2Rad));
         speedValueAI = Mathf.Sqrt(NumeratorSpeedAI / DenominatorSpeedAI);
-        xRotation = Vector3.Angle(Vector3.forward, tiltDir);
-        xRotation = (Vector3.Cross(Vector3.forward, tiltDir).y > 0) ? xRotation : -xRotation;
+        xRotation = Vector3.Angle(Vector3.forward, horzDir);
+        xRotation = (Vector3.Cross(Vector3.forward, horzDir).y > 0) ? xRotation : -xRotation;
         velocityDir = Quaternion.Euler(-alphaAngle, 0, 0) * Vector3.forward;
         velocityDir = Quaternion.Euler(0, xRotation, 0) * velocityDir;
         other.GetComponent<Rigidbody>().velocity = velocityDir * speedValueAI;

@@ -13,8 +13,8 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
 	
 	private IEnumerator CheckIfAlive ()
 	{
-		// Checks every 0.5 s, children included; with OnlyDeactivate set, the object is left in
-		// place.
+		// Checks every 0.5 s, children included; with OnlyDeactivate set, the object is
+		// deactivated instead of destroyed.
 		do
 		{
 			yield return new WaitForSeconds(0.5f);
@@ -24,6 +24,10 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
 		if(!OnlyDeactivate)
 		{ 
 			Destroy(gameObject);
+		}
+		else
+		{
+			gameObject.SetActive(false);
 		}
 	}
 }

@@ -69,8 +69,8 @@ public class GameAreaGUIItemManager : GUIItemsManager
         // Reset here so RemoveAdHead takes effect once per visit to this screen.
         isAdHeadRemoved = false;
         Init();
-        playerScoreAds.GetComponent<Text>().text = scoreManager.instance._pset.ToString();
-        playerSetAds.GetComponent<Text>().text = scoreManager.instance._pscore.ToString();
+        playerScoreAds.GetComponent<Text>().text = scoreManager.instance._pscore.ToString();
+        playerSetAds.GetComponent<Text>().text = scoreManager.instance._pset.ToString();
         aiSetAds.GetComponent<Text>().text = scoreManager.instance._aiset.ToString();
         aiScoreAds.GetComponent<Text>().text = scoreManager.instance._aiscore.ToString();
         PlayerNameAds.GetComponent<Text>().text = gameManager.instance.PlayerName;
@@ -79,8 +79,8 @@ public class GameAreaGUIItemManager : GUIItemsManager
 
         // Both layouts are filled, so whichever one CheckInternet enables already shows current
         // values.
-        playerScoreAdsRemoved.GetComponent<Text>().text = scoreManager.instance._pset.ToString();
-        playerSetAdsRemoved.GetComponent<Text>().text = scoreManager.instance._pscore.ToString();
+        playerScoreAdsRemoved.GetComponent<Text>().text = scoreManager.instance._pscore.ToString();
+        playerSetAdsRemoved.GetComponent<Text>().text = scoreManager.instance._pset.ToString();
         aiSetAdsRemoved.GetComponent<Text>().text = scoreManager.instance._aiset.ToString();
         aiScoreAdsRemoved.GetComponent<Text>().text = scoreManager.instance._aiscore.ToString();
         PlayerNameAdsRemoved.GetComponent<Text>().text = gameManager.instance.PlayerName;

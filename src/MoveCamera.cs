@@ -18,9 +18,8 @@ public class MoveCamera : MonoBehaviour {															//Camera motion controll
         {
             transform.Translate(dir * speed * Time.deltaTime);
 
-            // This test can never be true, because z cannot be above -5 and below -11.5 at once,
-            // so speed is never zeroed here.
-            if(transform.position.z >-5 && transform.position.z < -11.5f)
+            // The camera stops once it leaves the z range from -11.5 to -5.
+            if(transform.position.z >-5 || transform.position.z < -11.5f)
             {
                 speed = 0;
             }

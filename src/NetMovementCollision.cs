@@ -29,12 +29,12 @@ public class NetMovementCollision : MonoBehaviour						//Playing animation on ne
         {
             transform.rotation = mqrotatiom;
         }
-        // timer is never reset in init, so enabling the net again only holds the start rotation.
         timer += Time.deltaTime;
     }
     public void init()
     {
         enabled = true;
+        timer = 0;
     }
 
 }

@@ -84,7 +84,6 @@ public class PauseScreenGUIItemManager : GUIItemsManager
 				// it after.
 				gameManager.instance.gameStateFunction(gameManager.State.rematchState);
 	            _screenManager.LoadScreen("LoadingEvlatecScreen");
-				gameManager.instance.OnShowFullAds(true, 2);
 				mbFullAds = true;
 			}
 			RemoveAdHead ();

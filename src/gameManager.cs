@@ -122,6 +122,7 @@ public class gameManager : MonoBehaviour
                         {
                             ballPauseState.Invoke(false);
                         }
+                        user_Input.enabled = true;
                         break;
                     case mode.exhibitionMode: resumegamePlay();
                         break;
@@ -199,6 +200,7 @@ public class gameManager : MonoBehaviour
         machine = Instantiate(machineprefab, machineprefab.transform.position, Quaternion.identity);
         smashTargetScriptVar = machine.GetComponent<smashTargetScript>();
         smashTargetScriptVar.createsmashTarget();
+        smashTargetScriptVar.createSoundObj();
         user_Input.trainingModevalue(userInput.trainingMode.machineMode);
         selectedgameMode(gameManager.mode.evlatecMode);
         Time.timeScale = 1;
@@ -319,7 +321,7 @@ public class gameManager : MonoBehaviour
         scoreManagerVar.AISet = 0;
         if (PlayerProfilePicIndex != 0)
         {
-            PlayerPic = profilePlayerPic[PlayerProfilePicIndex - 1];
+            PlayerPic = profilePlayerPic[PlayerProfilePicIndex];
         }
         playercontrolScrVar.playerPower = 100;
         playercontrolScrVar.playerSpeed = 100;
@@ -375,7 +377,10 @@ public class gameManager : MonoBehaviour
         ballPauseState = null;
         Camera.main.transform.position = ball_generator.camPosition;
         Destroy(aimanagerVar.ai.gameObject);
-        Destroy(ball_generator.ball.gameObject);
+        if (ball_generator.ball != null)
+        {
+            Destroy(ball_generator.ball.gameObject);
+        }
         GameObject destroyShadow = GameObject.Find("Shadow(Clone)");
         if (destroyShadow != null)
         {
@@ -409,7 +414,7 @@ public class gameManager : MonoBehaviour
         {
             Destroy(selectDestroy.gameObject);
         }
-        if (ball_generator.ball.gameObject != null)
+        if (ball_generator.ball != null)
         {
             Destroy(ball_generator.ball.gameObject);
         }

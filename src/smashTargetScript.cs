@@ -133,8 +133,8 @@ public class smashTargetScript : MonoBehaviour
                     dataStorageInDeviceManager.instance.DataFromDevice(false);
                 }
 
-                // Balls, shadows and the sound object go first, so nothing left over can hit a
-                // target after it has been parked.
+                // Balls and shadows go first, so nothing left over can hit a target after it has
+                // been parked. The sound object goes once the end sound has played.
                 destroyBallInScene();
                 for (i = 0; i < 3; i++)
                 {
@@ -720,7 +720,7 @@ public class smashTargetScript : MonoBehaviour
     {
         if (soundObj != null)
         {
-            Destroy(soundObj);
+            Destroy(soundObj, timerendSound != null ? timerendSound.length : 0f);
         }
 
 

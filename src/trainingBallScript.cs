@@ -726,7 +726,7 @@ public class trainingBallScript : MonoBehaviour
         // This is the time to travel from the bounce to z 19.5 at constant horizontal speed. A
         // ball not moving forward makes this divide by zero, and a ball past 19.5 gives a negative
         // time.
-        t = (19.5f - Xdrop.z) / (forwardVelocity * Mathf.Cos(angle * Mathf.Deg2Rad));
+        t = (19.5f - Xdrop.z) / forwardVelocity;
         tdrop = (vlvector.y - userInput.instance.ballVelocity.y) / g;
         // The lateral position takes its x speed from userInput.ballVelocity, not from the
         // reflected velocity.
@@ -771,10 +771,10 @@ public class trainingBallScript : MonoBehaviour
             float m = vlvector.magnitude * Mathf.Sin(angle * Mathf.Deg2Rad);
             for (int i = 0; i < expectedHightPos.Length; i++)
             {
-                // Solves h = m·t - ½|g|t² for the ascending root, t = (m - sqrt(m² + 2|g|h))/g
-                // taken in absolute value. For example, m = 5 and h = 1 give |(5 - 6.71)/-9.81| ≈
-                // 0.17 s.
-                float expectedhightTime = Mathf.Abs((-(-m) - Mathf.Sqrt(m * m + 2 * Mathf.Abs(Physics.gravity.y) * expectedHightPos[i])) / (1 * Physics.gravity.y));
+                // Solves h = m·t - ½|g|t² for the ascending root, t = (m - sqrt(m² - 2|g|h))/g
+                // taken in absolute value. For example, m = 5 and h = 1 give |(5 - 2.32)/-9.81| ≈
+                // 0.27 s. A height the ball never reaches gives NaN, which the z range below drops.
+                float expectedhightTime = Mathf.Abs((-(-m) - Mathf.Sqrt(m * m - 2 * Mathf.Abs(Physics.gravity.y) * expectedHightPos[i])) / (1 * Physics.gravity.y));
                 float dropvecocityHoriLength = hrvector.magnitude * expectedhightTime;
                 Vector3 dropHitPos = ballTransform.position + hrvector.normalized * dropvecocityHoriLength;
                 dropHitPos = new Vector3(dropHitPos.x, expectedHightPos[i], dropHitPos.z);
@@ -1108,7 +1108,7 @@ public class trainingBallScript : MonoBehaviour
             GetComponent<Rigidbody>().isKinematic = true;
             GetComponent<Rigidbody>().useGravity = false;
         }
-        else
+        else if (ballpauseflag == false)
         {
 
             if (storedVelocity != new Vector3(0f,0f,0f))
@@ -1118,6 +1118,7 @@ public class trainingBallScript : MonoBehaviour
 
                 GetComponent<Rigidbody>().velocity = storedVelocity;
                 GetComponent<Rigidbody>().angularVelocity = storedAngVelocity;
+                storedVelocity = Vector3.zero;
 
                 GetComponent<trainingBallScript>().enabled = true;
             }

@@ -638,10 +638,10 @@ public class userInput : MonoBehaviour
         // If the denominator reaches zero or goes negative, the square root yields infinity or
         // NaN, and that goes straight into the rigidbody velocity below.
         speedValueMaxAImode = Mathf.Sqrt(magnitude / magnitudeDenom);
-        xRotation1 = Vector3.Angle(Vector3.forward, xyDir);
+        xRotation1 = Vector3.Angle(Vector3.forward, xzDir);
         // Vector3.Angle is always 0..180, so the sign of the cross product's y decides whether the
         // yaw turns left (negative) or right (positive).
-        xRotation1 = (Vector3.Cross(Vector3.forward, xyDir).y > 0) ? xRotation1 : -xRotation1;
+        xRotation1 = (Vector3.Cross(Vector3.forward, xzDir).y > 0) ? xRotation1 : -xRotation1;
         // The pitch is applied first about x and then the yaw about y. Swapping the order would
         // tilt the elevation axis with the yaw.
         velocityDir = Quaternion.Euler(-angleAlphaServe, 0, 0) * Vector3.forward;
@@ -809,8 +809,7 @@ public class userInput : MonoBehaviour
         float magnitude = (float)(xPositionDistance * Mathf.Abs(Physics.gravity.y) * Mathf.Cos(yrotation * Mathf.Deg2Rad) * Mathf.Cos(yrotation * Mathf.Deg2Rad)); // Back calculation of velocity from positive angle alpha
         float magnitudeDenom = (float)(Mathf.Sin((2 * angleAlpha + yrotation) * Mathf.Deg2Rad) + Mathf.Sin(yrotation * Mathf.Deg2Rad));                            // Projectile motion final equation for magnitude calculation
         speedValueMaxAImode = Mathf.Sqrt(magnitude / magnitudeDenom);                                                   // Horizontal velocity and speed calculation
-        // Unlike the serve, the yaw here is taken from the flat xzDir rather than xyDir. When the
-        // ball and the target are at different heights the two angles differ.
+        // As in the serve, the yaw is taken from the flat xzDir, so the pitch does not turn it.
         xRotation1 = Vector3.Angle(Vector3.forward, xzDir);
         xRotation1 = (Vector3.Cross(Vector3.forward, xzDir).y > 0) ? xRotation1 : -xRotation1;                          // Back calulation of ball speed with respect to distance
         velocityDir = Quaternion.Euler(-angleAlpha, 0, 0) * Vector3.forward;                                            // re-construct direction of 3D vector required for back-calculation
@@ -897,9 +896,9 @@ public class userInput : MonoBehaviour
         {
             if (expectedHightPosAI[i] < maxHeight)
             {
-                // This is the descending root of y = vy·t − g·t²/2 solved for the given height: t
-                // = (vy + √(vy² + 2g·h)) / g. The absolute value undoes the negative gravity.y.
-                float time = Mathf.Abs((-(-vyValue) - Mathf.Sqrt((vyValue * vyValue) + (2 * Mathf.Abs(Physics.gravity.y) * expectedHightPosAI[i])))
+                // This is the ascending root of y = vy·t − g·t²/2 solved for the given height: t
+                // = (vy − √(vy² − 2g·h)) / g. The absolute value undoes the negative gravity.y.
+                float time = Mathf.Abs((-(-vyValue) - Mathf.Sqrt((vyValue * vyValue) - (2 * Mathf.Abs(Physics.gravity.y) * expectedHightPosAI[i])))
                     / (1 * Physics.gravity.y));
                 float dist = vlxzvector.magnitude * time;
                 Vector3 projHitPos = balldropPos + vlxzvector.normalized * dist;

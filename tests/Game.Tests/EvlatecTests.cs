@@ -150,6 +150,10 @@ public class EvlatecTests
 		// The next ball is let by, which ends the streak of one.
 		Frames(() => Targets.streakCount == 0, 3);
 		EndRound();
+		// The end sound plays out on the round's sound object, which goes once it is over.
+		AudioSource endSound = GameObject.Find("TimerSound(Clone)").GetComponent<AudioSource>();
+		Assert.Equal(Targets.timerendSound, endSound.clip);
+		Assert.True(endSound.isPlaying);
 		Assert.Equal(score, gameManager.instance.evlatecHighScore);
 		Assert.Equal(score.ToString(), PlayerPrefs.GetString("evlatecHighScore"));
 		Assert.Contains("Send_Score " + score, Phone.Requests);
@@ -163,6 +167,7 @@ public class EvlatecTests
 		Player.Tap("EvlatecHomeButton");
 		Player.Wait(1);
 		Assert.True(Game.Shows("HomeScreenButton"));
+		Assert.Equal(0, Count("TimerSound(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -210,7 +215,10 @@ public class EvlatecTests
 		Assert.Equal(time, Targets.gameTime);
 
 		Player.Tap("resumeButtonEvlatec");
-		Player.Wait(2);
+		// The ball in flight can be struck again at once.
+		Player.Wait(0.1f);
+		Assert.True(userInput.instance.enabled);
+		Player.Wait(1.9f);
 		Assert.True(Game.Shows("EvlatecScreen"));
 		Assert.NotEqual(at, ball.transform.position);
 		Assert.True(Targets.gameTime < time);

@@ -12,9 +12,13 @@ public class MatchTests
 		Player.Wait(1);
 		Rally.Serve();
 		trainingBallScript ball = Rally.Ball().GetComponent<trainingBallScript>();
+		// Each shot lands where it is aimed: the serve at the swipe's point, the return where the
+		// camera goes to meet it.
+		Assert.InRange(Rally.NextBounce(ball.gameObject).x - userInput.instance.xposition.x, -0.2f, 0.2f);
 		Rally.PlayUntil(() => ball.senderPlayer == trainingBallScript.scoreEnum.scoreAI, false, 5);
 		Assert.InRange(ball.transform.position.z, 15, 25);
 		Assert.Equal(1, ballGenerator.serveCount);
+		Assert.InRange(Rally.NextBounce(ball.gameObject).x - AIController.instance.cameraMoveZpos.x, -0.2f, 0.2f);
 		Rally.PlayUntil(() => Rally.Incoming(), false, 5);
 		Rally.Return();
 		Rally.PlayUntil(() => ball.senderPlayer == trainingBallScript.scoreEnum.scorePlayer && ball.transform.position.z > 8.5f, false, 5);

@@ -92,6 +92,25 @@ static class Rally
 		Assert.True(done());
 	}
 
+	/// <summary>
+	/// Runs frames until the ball bounces; where it bounced.
+	/// </summary>
+	public static Vector3 NextBounce(GameObject ball)
+	{
+		float fall = ball.GetComponent<Rigidbody>().velocity.y;
+		for (float t = 0; t < 5; t += Player.FrameTime)
+		{
+			Engine.Frame(Player.FrameTime);
+			float now = ball.GetComponent<Rigidbody>().velocity.y;
+			if (fall < 0 && now > 0)
+			{
+				return ball.transform.position;
+			}
+			fall = now;
+		}
+		throw new Xunit.Sdk.XunitException("The ball did not bounce.");
+	}
+
 	static GameObject lastBall;
 
 	/// <summary>

@@ -54,6 +54,43 @@ public class RuleTests
 		}
 	}
 
+	/// <summary>
+	/// Runs frames with the camera held right of the centre line (as after a ball to that side)
+	/// until the point is over, serving and returning as a player.
+	/// </summary>
+	static void PointWithTheCameraOnTheRight(float[] serveReturnShots, float[] rallyShots)
+	{
+		int points = scoreManager.instance.Playerscore + scoreManager.instance.AIscore;
+		AIController.instance.shotVariationProbability = serveReturnShots;
+		Rally.PlayUntil(() => Rally.ServeWaiting(), false, 10);
+		Player.Wait(1);
+		Rally.Serve();
+		for (float t = 0; t < 8 && scoreManager.instance.Playerscore + scoreManager.instance.AIscore == points; t += Player.FrameTime)
+		{
+			Camera.main.transform.position = new Vector3(2, 3, -9);
+			Engine.Frame(Player.FrameTime);
+			if (Rally.Incoming() && AIController.instance.shotVariationProbability != rallyShots)
+			{
+				AIController.instance.shotVariationProbability = rallyShots;
+				Rally.Return();
+			}
+		}
+	}
+
+	[Fact]
+	public void OpponentsWrongShotGoesOutOnTheFarSideWhenThePlayerStandsRight()
+	{
+		Rally.Exhibition("Match2");
+		float[] wrong = { 0, 0, 0, 1 };
+		PointWithTheCameraOnTheRight(wrong, wrong);
+		Assert.Equal(15, scoreManager.instance.Playerscore);
+		Assert.Equal("OUT", scoreManager.instance.PointCondition);
+		// Straight at the player first, then the wrong shot from the rally.
+		PointWithTheCameraOnTheRight(new float[] { 0, 0, 1, 0 }, wrong);
+		Assert.Equal(30, scoreManager.instance.Playerscore);
+		Assert.Equal("OUT", scoreManager.instance.PointCondition);
+	}
+
 	[Fact]
 	public void PointsCountThroughDeuceAndAdvantageToTheGameThenTheNextServeAndABreakPoint()
 	{
@@ -84,6 +121,8 @@ public class RuleTests
 		Player.Wait(1);
 		Player.Tap("TapButton");
 		Rally.PlayUntil(() => GameObject.Find("aiBall(Clone)") != null, false, 5);
+		// The opponent's serve lands on its spot in the service box, two to the side.
+		Assert.InRange(Mathf.Abs(Rally.NextBounce(GameObject.Find("aiBall(Clone)")).x), 1.8f, 2.2f);
 		for (int point = 0; point < 3; point++)
 		{
 			Rally.ShotOut(true);
