@@ -144,6 +144,8 @@ public static class TournamentScene
 			node.LinePrefab = line;
 			node.CrossPrefab = cross;
 			node.TextPrefab = text;
+			// The player, drawn first, shows the trail of their wins.
+			node._ShowTrail = feeders == null && i == 0;
 			if (feeders != null)
 			{
 				node._Player1 = feeders[2 * i].gameObject;

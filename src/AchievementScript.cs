@@ -144,6 +144,7 @@ public class AchievementScript : MonoBehaviour
 		dataStorageInDeviceManagerVar.DataFromDevice(false);
 		if (popupflag)
 		{
+			popupflag = false;
 			scorePopUp = Instantiate(achievementPopUp) as GameObject;
 			_manager = scorePopUp.GetComponent<AchievementScreenGUIItemsManager>();
 			_manager.onExitCompleteCallBack = managerExitCallBack;

@@ -46,7 +46,7 @@ public class InputTextManager : MonoBehaviour {
 						myskin.textField.font = ipadFont;
 					}
 					else
-						if(Screen.height <= 1000 || Screen.height > 1200) 
+						if(Screen.height > 1000) 
 					{
 						myskin.font = ipad3Font;
 						myskin.textField.font = ipad3Font;

@@ -108,6 +108,8 @@ public class LoadingProufunGUIItemsManager : GUIItemsManager
      if (_screenManager.userdata != "HomeScreenButton")
      {
          gameStartFunction();
+         Destroy(GameObject.Find("HomeScreenButton(Clone)"));
+         Destroy(GameObject.Find("ChallengeScreen(Clone)"));
      }
     }
 

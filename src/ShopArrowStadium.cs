@@ -18,7 +18,7 @@ public class ShopArrowStadium : MonoBehaviour
     {
         // GameObject.Find returns only active objects, so SelectStadium3 must be active in the
         // scene when Start runs, or this call returns null.
-        if (gameManager.instance.stadium2Value == 1)
+        if (gameManager.instance.stadium2Value == 0)
         {
             GameObject.Find("SelectStadium3").SetActive(false);
         }

@@ -46,7 +46,7 @@ public class TournamentDelegate : MonoBehaviour
                 Instantiate(_TournamentCameras[1]);
 
             mCurCamObject.GetComponent<TournamentCamera>()._TournamentDelegate = this;
-            misetCount = TournamentManager.instance.TournamentStatusData[0]._iSetOfMatch;
+            misetCount = TournamentManager.instance.TournamentStatusData[1]._iSetOfMatch;
             mbInit = false;
         }   
     }

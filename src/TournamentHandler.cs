@@ -231,11 +231,11 @@ public class TournamentHandler : MonoBehaviour
                 _delegate.OnMatchBetweenPlayerAndAIType(Opponent);
 
             }
-            else
+            else if (mCurMatch._ProgressState == TournamentProgressState.Active)
             {
                 // AI-only matches get a random winner of 1 or 2. This recurses through
                 // moveToNextMatchWithWinner until the player's next match or the end of the
-                // bracket, with at most seven levels.
+                // bracket, with at most seven levels; a decided final ends it.
                 moveToNextMatchWithWinner(Random.Range(1, 3));
             }
 
@@ -287,7 +287,7 @@ public class TournamentHandler : MonoBehaviour
         } else
         {
             // Nothing is active here, so mstrPlayer1/2 still hold the final's pair. The delegate
-            // ignores that repeat opponent.
+            // ignores that repeat opponent, and a final between two others is not played again.
             refresh();
             _delegate.mbPlayerLost = false;
             OnTournamentComplete();

@@ -178,12 +178,12 @@ public class TournamentSectionObject : MonoBehaviour
             case TournamentProgressState.Decided_WinnerIs1:
                 {
 
-                    // The name moves up to this node, so later rounds see the winner.
+                    // The name moves up to this node, so later rounds see the winner. The lines
+                    // go black before the winner's trail colours its own.
                     _CharacterTag = Player1Tag;
-                    LoadMaterialOfPlayer(1);
-
                     setLineArrayActive(LineSet1, false);
                     setLineArrayActive(LineSet2, false);
+                    LoadMaterialOfPlayer(1);
 
 
                 }
@@ -192,9 +192,9 @@ public class TournamentSectionObject : MonoBehaviour
             case TournamentProgressState.Decided_WinnerIs2:
                 {
                     _CharacterTag = Player2Tag;
-                    LoadMaterialOfPlayer(2);
                     setLineArrayActive(LineSet1, false);
                     setLineArrayActive(LineSet2, false);
+                    LoadMaterialOfPlayer(2);
                 }
                 break;
 

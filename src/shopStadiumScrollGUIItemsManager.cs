@@ -380,6 +380,7 @@ public class shopStadiumScrollGUIItemsManager : ScrollAndPaging
             {
                 gameManager.instance.scrollCam = GameObject.Find("ScrollCamera(Clone)");
             }
+            gameManager.instance.scrollCam.SetActive(true);
         }
 
         // Runs for every item, including names no branch matches.

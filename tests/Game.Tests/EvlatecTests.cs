@@ -194,6 +194,7 @@ public class EvlatecTests
 		Targets.streakCount = 5;
 		EndRound();
 		Assert.Equal(4, Phone.Requests.Count(r => r.StartsWith("Send_Achievement")));
+		Assert.False(Game.Shows("AchievementScreen"));
 		Assert.Equal("5000", PlayerPrefs.GetString("evlatecHighScore"));
 		Assert.Equal("5000", Label("EvlatecOverScreen", "HighScore"));
 		Assert.False(Item("EvlatecOverScreen", "NewBestRibbon").activeSelf);

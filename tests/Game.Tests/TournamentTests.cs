@@ -111,6 +111,9 @@ public class TournamentTests
 		Assert.True(Game.Shows("TournamentScreen"));
 		Assert.Equal(1, Trees());
 		Assert.Equal(TournamentProgressState.Decided_WinnerIs1, Bracket().matchSet1[0]._ProgressState);
+		// The player's trail: the won match's lines to the player are green, those to the loser black.
+		Color[] lines = Bracket().matchSet1[0].GetComponentsInChildren<Renderer>().Where(line => line.name == "Line(Clone)").Select(line => line.material.color).ToArray();
+		Assert.Equal(new[] { Color.green, Color.green, Color.green, Color.black, Color.black, Color.black }, lines);
 		Assert.Equal(TournamentProgressState.Active, Bracket().matchSet2[0]._ProgressState);
 		Assert.Equal(Bracket().matchSet1[1]._CharacterTag, gameManager.instance.AIname);
 		Assert.Single(Engine.SceneObjects, o => o.name == "AI(Clone)");
