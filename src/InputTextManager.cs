@@ -75,6 +75,7 @@ public class InputTextManager : MonoBehaviour {
 				if (char.IsDigit(tempC) )
 				{
 					textFieldTemp.Append(tempC);
+					continue;
 				}
 			}
 			if(stringOnly)
@@ -82,6 +83,7 @@ public class InputTextManager : MonoBehaviour {
 				if (char.IsLetter(tempC) )
 				{
 					textFieldTemp.Append(tempC);
+					continue;
 				}
 			}
 			if(numberorStringOnly)
